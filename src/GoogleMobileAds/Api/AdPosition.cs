@@ -1,0 +1,9 @@
+namespace GoogleMobileAds.Api {
+  /// <summary>
+  /// Represents the position of an ad within the view.
+  /// </summary>
+  public enum AdPosition {
+    Top,
+    Bottom,
+  }
+}

@@ -1,0 +1,12 @@
+using System.Security.Cryptography;
+
+namespace GoogleMobileAds.Api {
+  /// <summary>
+  /// Gender.
+  /// </summary>
+  public enum Gender {
+    Unknown,
+    Male,
+    Female
+  }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Timer prefab marker.
+/// </summary>
+public class s_bill_timer : MonoBehaviour {
+}
