@@ -53,7 +53,7 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool activeSelf = true, prefab, kept;
+		internal bool prefab, kept;
 		readonly Transform ownTransform = new Transform();
 
 		public GameObject(string name)
@@ -64,6 +64,7 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return ownTransform; } }
+		public bool activeSelf { get; internal set; } = true;
 		internal bool inScene { get { return !destroyed && !transform.root.gameObject.prefab; } }
 		public bool activeInHierarchy
 		{

@@ -63,4 +63,52 @@ public abstract class SceneTest : IDisposable
 	}
 
 	protected static void Frames(int count) { for (int i = 0; i < count; i++) Host.Frame(); }
+
+	/// <summary>A stage character as the scene holds it: body, sounds, flick and tap scripts.</summary>
+	protected static GameObject Chara(string name = "c000(Clone)")
+	{
+		GameObject c = Make(name, typeof(Rigidbody), typeof(AudioSource), typeof(CapsuleCollider), typeof(main_Flick), typeof(main_crick));
+		main_Flick f = c.GetComponent<main_Flick>();
+		f.c_eff_obj = Prefab("c_eff_obj");
+		f.c_eff_obj2 = Prefab("c_eff_obj2");
+		f.bat = new AudioClip { name = "bat" };
+		return c;
+	}
+
+	/// <summary>Press at (100,100), drag by dx, dy, hold, release.</summary>
+	protected static void Drag(float dx, float dy, float hold = 0)
+	{
+		Input.Press(new Vector3(100, 100, 0));
+		Host.Frame();
+		Input.Move(new Vector3(100 + dx, 100 + dy, 0));
+		Host.Run(hold);
+		Host.Frame();
+		Input.Release();
+		Host.Frame();
+	}
+
+	protected static void Tap(GameObject c)
+	{
+		c.SendMessage("OnMouseDown");
+		Host.Frame();
+		c.SendMessage("OnMouseUp");
+		Host.Frame();
+	}
+
+	protected static void Land(GameObject c) { c.SendMessage("OnCollisionEnter", new Collision(Make("floor").transform)); }
+
+	/// <summary>A tutorial panel with ui_room_t; its next panel, room_b, blz and blz2.</summary>
+	protected static ui_room_t Panel(string name, GameObject next, GameObject room_b = null, bool active = true)
+	{
+		GameObject p = new GameObject(name);
+		p.SetActive(active);
+		p.AddComponent<Animator>();
+		p.AddComponent<AudioSource>();
+		ui_room_t t = p.AddComponent<ui_room_t>();
+		t.next_sp = next;
+		t.room_b = room_b ?? Make("room_b");
+		t.blz = Make("blz");
+		t.blz2 = Make("blz2");
+		return t;
+	}
 }
