@@ -62,6 +62,13 @@ public abstract class SceneTest : IDisposable
 		return g;
 	}
 
+	/// <summary>Sets each unset GameObject field of a script to what make gives for its name.</summary>
+	protected static void Fields(object script, Func<string, GameObject> make)
+	{
+		foreach (System.Reflection.FieldInfo f in script.GetType().GetFields())
+			if (f.FieldType == typeof(GameObject) && f.GetValue(script) == null) f.SetValue(script, make(f.Name));
+	}
+
 	protected static void Frames(int count) { for (int i = 0; i < count; i++) Host.Frame(); }
 
 	/// <summary>A stage character as the scene holds it: body, sounds, flick and tap scripts.</summary>
