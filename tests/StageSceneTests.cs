@@ -5,13 +5,6 @@ using Xunit;
 /// <summary>Jobs 7 to 10 and 12 to 14: animation and facing, stage character and cameras, buildings, score texts, bats, bumpers, particles.</summary>
 public class StageSceneTests : SceneTest
 {
-	static void Fill(object script, string prefix)
-	{
-		foreach (FieldInfo f in script.GetType().GetFields())
-			if (f.FieldType == typeof(GameObject) && f.Name.StartsWith(prefix) && f.GetValue(script) == null)
-				f.SetValue(script, Prefab(f.Name == "reflec" ? "reflec" : f.Name.Replace("ch0", "c0")));
-	}
-
 	/// <summary>"cam_top" with chara_hyouji, its label objects and sixteen character prefabs.</summary>
 	static chara_hyouji CamTop()
 	{
@@ -19,7 +12,7 @@ public class StageSceneTests : SceneTest
 		cam.transform.position = new Vector3(0, 6, -10);
 		chara_hyouji h = cam.AddComponent<chara_hyouji>();
 		h.ch000 = Prefab("c000", typeof(Rigidbody), typeof(AudioSource), typeof(main_Flick));
-		Fill(h, "ch0");
+		Fields(h, n => n.StartsWith("ch0") ? Prefab(n.Replace("ch0", "c0")) : null);
 		foreach (string n in new[] { "yo00", "yo01", "yo02", "tuto1" }) { GameObject g = Child(cam, n); g.SetActive(false); typeof(chara_hyouji).GetField(n).SetValue(h, g); }
 		h.tu00 = Child(cam, "tu00", typeof(UILabel));
 		h.ne00 = Child(cam, "ne00", typeof(UILabel));
@@ -177,7 +170,7 @@ public class StageSceneTests : SceneTest
 	public void BuildingsArePlacedFromTheirPlaceholders()
 	{
 		billding town = Make("town", typeof(billding)).GetComponent<billding>();
-		Fill(town, "");
+		Fields(town, n => Prefab(n));
 		Transform a = Child(town.gameObject, "a_model1").transform;
 		a.position = new Vector3(1, 0, 2);
 		a.eulerAngles = new Vector3(0, 30, 0);
