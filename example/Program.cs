@@ -7,8 +7,6 @@ using UnityEngine;
 
 static class Program
 {
-	static GameObject Prefab(string name) { return Host.Prefab(name); }
-
 	static GameObject Child(GameObject parent, string name, bool active = true)
 	{
 		GameObject g = new GameObject(name);
@@ -19,15 +17,15 @@ static class Program
 
 	static GameObject Building(string name, GameObject scoreText)
 	{
-		GameObject b = Prefab(name);
+		GameObject b = Host.Prefab(name);
 		b.AddComponent<AudioSource>();
 		b.AddComponent<BoxCollider>();
 		b.AddComponent<Renderer>();
 		b.AddComponent<Animation>();
 		bill_destroy d = b.AddComponent<bill_destroy>();
-		d.c_eff_obj_ss = Prefab("c_eff_obj_ss");
-		d.c_eff_obj_sss = Prefab("c_eff_obj_sss");
-		d.c_eff_obj_kaihuku = Prefab("kaihuku");
+		d.c_eff_obj_ss = Host.Prefab("c_eff_obj_ss");
+		d.c_eff_obj_sss = Host.Prefab("c_eff_obj_sss");
+		d.c_eff_obj_kaihuku = Host.Prefab("kaihuku");
 		d.scoreTextTemplate = scoreText;
 		return b;
 	}
@@ -48,13 +46,13 @@ static class Program
 		shake.transform.position = new Vector3(0, 5, -8);
 		shake.AddComponent<ShakeCamera>();
 
-		GameObject chara = Prefab("c000");
+		GameObject chara = Host.Prefab("c000");
 		chara.AddComponent<Rigidbody>();
 		chara.AddComponent<AudioSource>();
 		chara.AddComponent<CapsuleCollider>();
 		main_Flick flick = chara.AddComponent<main_Flick>();
-		flick.c_eff_obj = Prefab("c_eff_obj");
-		flick.c_eff_obj2 = Prefab("c_eff_obj2");
+		flick.c_eff_obj = Host.Prefab("c_eff_obj");
+		flick.c_eff_obj2 = Host.Prefab("c_eff_obj2");
 		chara.AddComponent<main_crick>();
 		GameObject body = Child(chara, "body");
 		body.AddComponent<Animator>();
@@ -77,7 +75,7 @@ static class Program
 		cam.AddComponent<CameraFollow>();
 		new GameObject("floor");
 
-		GameObject scoreText = Prefab("score_text");
+		GameObject scoreText = Host.Prefab("score_text");
 		scoreText.AddComponent<ScoreTextScript>();
 		GameObject town = new GameObject("town");
 		billding bill = town.AddComponent<billding>();

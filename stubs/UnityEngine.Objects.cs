@@ -46,8 +46,6 @@ namespace UnityEngine
 		}
 
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
-
-		public override string ToString() { return name; }
 	}
 
 	public class GameObject : Object

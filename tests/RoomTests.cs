@@ -122,13 +122,8 @@ public class RoomTests : SceneTest
 	{
 		GameObject g = Make("room");
 		chara_hyouji_room r = g.AddComponent<chara_hyouji_room>();
-		foreach (var f in typeof(chara_hyouji_room).GetFields())
-			if (f.FieldType == typeof(GameObject) && f.Name != "chara_m" && f.Name != "crear_i")
-			{
-				GameObject o = f.Name.StartsWith("ch0") || f.Name.StartsWith("crear") ? Prefab(f.Name) : Child(g, f.Name);
-				if (f.Name.StartsWith("yo")) o.SetActive(false);
-				f.SetValue(r, o);
-			}
+		Fields(r, n => n == "chara_m" || n == "crear_i" ? null : n.StartsWith("ch0") || n.StartsWith("crear") ? Prefab(n) : Child(g, n));
+		foreach (GameObject yo in new[] { r.yo00, r.yo01, r.yo02 }) yo.SetActive(false);
 		r.tu00.AddComponent<UILabel>();
 		r.ne00.AddComponent<UILabel>();
 		return r;
