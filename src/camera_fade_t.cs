@@ -9,7 +9,7 @@ public class camera_fade_t : MonoBehaviour
     public Transform cam_long_pos2;
     public Transform cam_short_pos;
     public Transform target3;
-    main_Flick main_zoom;
+    main_Flick_t main_zoom;
     chara_hyouji_t chara_hyouji_t;
     public GameObject chara_camera;
     bool chara_f;
@@ -36,7 +36,7 @@ public class camera_fade_t : MonoBehaviour
         {
             chara_f = true;
             // Needs chara_m on chara_hyouji_t to be set by the first Update.
-            main_zoom = chara_hyouji_t.chara_m.GetComponent<main_Flick>();
+            main_zoom = chara_hyouji_t.chara_m.GetComponent<main_Flick_t>();
             chara_f2 = true;
         }
     }

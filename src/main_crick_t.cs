@@ -4,13 +4,13 @@ public class main_crick_t : MonoBehaviour
 {
 	
 	
-	private main_Flick main_Flick;
+	private main_Flick_t main_Flick;
 	
 	private score_total score_t;
 	
 	void Start(){
 		
-		main_Flick = transform.GetComponent<main_Flick> ();
+		main_Flick = transform.GetComponent<main_Flick_t> ();
 		
 		score_t = GameObject.Find ("score").GetComponent<score_total>();
 

@@ -343,8 +343,8 @@ public class ui_col : MonoBehaviour {
 							
 						}
 					// The argument is ignored; the result always comes from the press-time gauge
-					// minus the total drain.
-					onlv = old_nlv - cas_in_sc2;
+					// minus the points actually spent.
+					onlv = old_nlv - (old_score - score_t.score_point);
 				
 				if(onlv <= 0){
 					

@@ -49,6 +49,20 @@ public class RoomTests : SceneTest
 	}
 
 	[Fact]
+	public void AFrameDrainingPastPointsAndGaugeSpendsOnlyThePoints()
+	{
+		score.score_point = 20;
+		score.nlv0 = 30;
+		col.gameObject.SendMessage("OnPress", true);
+		Thread.Sleep(100);
+		Host.Frame();
+		Assert.Equal(0, score.yomei_lv);
+		Assert.Equal(0, PlayerPrefs.GetInt("score_point"));
+		Assert.Equal(10, score.nlv0);
+		Assert.Equal(10, PlayerPrefs.GetInt("nlv0"));
+	}
+
+	[Fact]
 	public void EmptyingTheGaugeLevelsUp()
 	{
 		score.score_point = 500;

@@ -83,13 +83,13 @@ public class TutorialTests : SceneTest
 	[Fact]
 	public void TutorialTapWaitsForTheTapStep()
 	{
-		GameObject c = Make("c000(Clone)", typeof(Rigidbody), typeof(main_Flick), typeof(main_crick_t));
+		GameObject c = Make("c000(Clone)", typeof(Rigidbody), typeof(main_Flick_t), typeof(main_crick_t));
 		Host.Frame();
 		Tap(c);
-		Assert.Equal(0, c.GetComponent<main_Flick>().click_count);
+		Assert.Equal(0, c.GetComponent<main_Flick_t>().click_count);
 		score.tuto_c = 1;
 		Tap(c);
-		Assert.Equal(1, c.GetComponent<main_Flick>().click_count);
+		Assert.Equal(1, c.GetComponent<main_Flick_t>().click_count);
 		Assert.Equal(10f, c.GetComponent<Rigidbody>().velocity.y);
 	}
 
@@ -101,14 +101,16 @@ public class TutorialTests : SceneTest
 		GameObject cam = Make("cam_top");
 		cam.transform.position = new Vector3(0, 6, -10);
 		chara_hyouji_t h = cam.AddComponent<chara_hyouji_t>();
-		h.ch000 = Prefab("c000", typeof(Rigidbody), typeof(main_Flick), typeof(main_Flick_t));
+		h.ch000 = Prefab("c000", typeof(Rigidbody), typeof(main_Flick_t));
 		Fields(h, n => n == "chara_m" ? null : n.StartsWith("ch0") ? Prefab(n) : Child(cam, n, typeof(UILabel)));
 		foreach (GameObject g in new[] { h.yo00, h.yo01, h.yo02, h.tuto1 }) g.SetActive(false);
 		cam.AddComponent<CameraFollow_t>();
 		camera_fade_t fade = Make("zoom", typeof(camera_fade_t)).GetComponent<camera_fade_t>();
 		fade.cam_long_pos = Make("long").transform;
 		fade.cam_long_pos.position = new Vector3(10, 0, 0);
-		fade.cam_long_pos2 = fade.cam_short_pos = Make("other").transform;
+		fade.cam_long_pos2 = Make("long2").transform;
+		fade.cam_long_pos2.position = new Vector3(0, 0, -10);
+		fade.cam_short_pos = Make("short").transform;
 		Host.Frame();
 		Assert.True(h.yo00.activeSelf && h.tu00.GetComponent<UILabel>().text == "6");
 
@@ -124,6 +126,10 @@ public class TutorialTests : SceneTest
 		h.chara_m.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
 		Host.Run(5);
 		Assert.Equal(270f, face.transform.eulerAngles.y, 0);
+		h.chara_m.GetComponent<main_Flick_t>().click_count = 3;
+		h.chara_m.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 10);
+		Host.Run(1);
+		Assert.True(fade.transform.position.z < 0);
 
 		Host.Reset();
 		Score(s => { s.yomei_lv = 13; s.charahenkou = false; });
