@@ -86,7 +86,11 @@ public class bat_mot : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        count_on = 1;
+        // Only an idle bat starts a cycle; an entry while one runs adds no second set of calls.
+        if (count_on == 0)
+        {
+            count_on = 1;
+        }
     }
     void OnTriggerStay(Collider other)
     {

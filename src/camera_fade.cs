@@ -45,6 +45,11 @@ public class camera_fade : MonoBehaviour
     {
         if (chara_f2)
         {
+            // A model swapped by chara_hyouji leaves the old main_Flick destroyed; read the new one.
+            if (main_zoom == null)
+            {
+                main_zoom = chara_hyouji.chara_m.GetComponent<main_Flick>();
+            }
             // The lerp rate grows with speed: at speed 100, 100 × 0.005 = 0.5, times a 0.02 s step
             // gives 1% of the gap per step.
             smoothing2 = main_zoom.velocity.magnitude * smoothing2param;

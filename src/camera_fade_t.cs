@@ -44,6 +44,11 @@ public class camera_fade_t : MonoBehaviour
     {
         if (chara_f2)
         {
+            // A model swapped by chara_hyouji_t leaves the old main_Flick_t destroyed; read the new one.
+            if (main_zoom == null)
+            {
+                main_zoom = chara_hyouji_t.chara_m.GetComponent<main_Flick_t>();
+            }
             // The rate scales with speed: speed 60 gives 0.3, which moves 0.6% of the gap per 0.02
             // s step.
             smoothing2 = main_zoom.velocity.magnitude * smoothing2param;

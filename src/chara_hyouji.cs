@@ -283,6 +283,13 @@ public class chara_hyouji : MonoBehaviour
 
 				PlayerPrefs.SetInt("SerectChara", score_t.SerectChara);//保存
 
+			}else if(score_t.SerectChara==0){
+				// Reached when a scene opens with the launch's charahenkou still true; Start has
+				// already shown this level's label.
+				chara_m = (GameObject)Instantiate(ch000);
+
+				PlayerPrefs.SetInt("SerectChara", score_t.SerectChara);//保存
+
 			}
 		}
 	}

@@ -199,8 +199,7 @@ public class chara_hyouji_room : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		// The old model is destroyed before its replacement is created. When the selection is 0,
-		// nothing replaces it and nothing is saved.
+		// The old model is destroyed before its replacement is created.
 		if(score_t.charahenkou){
 			Destroy(chara_m);
 			score_t.charahenkou = false;
@@ -262,6 +261,10 @@ public class chara_hyouji_room : MonoBehaviour {
 				Invoke ("lvup14", 1f);
 			} else if (score_t.SerectChara == 15){
 				Invoke ("lvup15", 1f);
+			} else if (score_t.SerectChara == 0){
+				// A scene opened with the launch's charahenkou still true; Start has shown the label.
+				chara_m = (GameObject)Instantiate(ch000);
+				PlayerPrefs.SetInt ("SerectChara", score_t.SerectChara);
 			}
 		}
 	}

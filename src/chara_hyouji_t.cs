@@ -186,8 +186,8 @@ public class chara_hyouji_t : MonoBehaviour
 			Destroy(chara_m);
 			score_t.charahenkou=false;
 			// Values mirror the Start table for the same index: 1..5 write tlabel, 6..14 write
-			// nlabel. Only branch 6 switches the visible group from yo00 to yo01, so keep both
-			// tables aligned.
+			// nlabel. Only branches 6 (yo00 to yo01) and 15 (yo01 to yo02) switch the visible group,
+			// so keep both tables aligned.
 			if(score_t.SerectChara==1){
 				chara_m = (GameObject)Instantiate(ch001);
 				tlabel.text = "2";
@@ -279,6 +279,15 @@ public class chara_hyouji_t : MonoBehaviour
 			}else if(score_t.SerectChara==15){
 				// No text is written, matching level 15 in Start.
 				chara_m = (GameObject)Instantiate(ch015);
+				yo01.SetActive(false);
+				yo02.SetActive(true);
+
+				PlayerPrefs.SetInt("SerectChara", score_t.SerectChara);//保存
+
+			}else if(score_t.SerectChara==0){
+				// Reached when a scene opens with the launch's charahenkou still true; Start has
+				// already shown this level's label.
+				chara_m = (GameObject)Instantiate(ch000);
 
 				PlayerPrefs.SetInt("SerectChara", score_t.SerectChara);//保存
 

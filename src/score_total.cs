@@ -170,12 +170,14 @@ public class score_total : SingletonMonoBehaviour<score_total> {
 		if(!isFading){
 			return;
 		}
-		// A new texture is made on every OnGUI call while fading; the drawn colour comes from
-		// GUI.color, which tints it black with fadeAlpha.
-		blackTexture = new Texture2D(32, 32, TextureFormat.RGB24, false);
-		blackTexture.ReadPixels(new Rect(0.0f, 0.0f, 32f, 32f), 0, 0, false);
-		blackTexture.SetPixel(0, 0, Color.white);
-		blackTexture.Apply();
+		// The texture is made on the first OnGUI call while fading and kept; the drawn colour
+		// comes from GUI.color, which tints it black with fadeAlpha.
+		if(blackTexture == null){
+			blackTexture = new Texture2D(32, 32, TextureFormat.RGB24, false);
+			blackTexture.ReadPixels(new Rect(0.0f, 0.0f, 32f, 32f), 0, 0, false);
+			blackTexture.SetPixel(0, 0, Color.white);
+			blackTexture.Apply();
+		}
 		
 		GUI.color = new Color(0,0,0,fadeAlpha);
 		GUI.DrawTexture(new Rect(0,0, Screen.width, Screen.height), blackTexture);

@@ -160,6 +160,12 @@ public class RoomTests : SceneTest
 		Assert.Equal("ch006(Clone)", r.chara_m.name);
 		Assert.Equal("40", r.ne00.GetComponent<UILabel>().text);
 		Assert.Equal(6, PlayerPrefs.GetInt("SerectChara"));
+
+		score.SerectChara = 0;
+		score.charahenkou = true;
+		Host.Frame();
+		Assert.Equal("ch000(Clone)", r.chara_m.name);
+		Assert.Equal(0, PlayerPrefs.GetInt("SerectChara"));
 	}
 
 	[Fact]

@@ -84,6 +84,12 @@ public class StageSceneTests : SceneTest
 		Assert.Equal("c005(Clone)", h.chara_m.name);
 		Assert.Equal("50", h.ne00.GetComponent<UILabel>().text);
 		Assert.Equal(5, PlayerPrefs.GetInt("SerectChara"));
+
+		s.SerectChara = 0;
+		s.charahenkou = true;
+		Host.Frame();
+		Assert.Equal("c000(Clone)", h.chara_m.name);
+		Assert.Equal(0, PlayerPrefs.GetInt("SerectChara"));
 	}
 
 	[Fact]
@@ -108,7 +114,7 @@ public class StageSceneTests : SceneTest
 	[Fact]
 	public void CamerasFollowAndZoomByTheCharacter()
 	{
-		Score(t => t.charahenkou = false);
+		score_total s = Score(t => t.charahenkou = false);
 		Make("ShakeCamera", typeof(ShakeCamera));
 		chara_hyouji h = CamTop();
 		h.gameObject.AddComponent<CameraFollow>();
@@ -135,6 +141,13 @@ public class StageSceneTests : SceneTest
 			Vector3 p = zoom.transform.position;
 			Assert.True(speed < 150 ? p.x > 1 && p.y == 0 : p.y > 1 && p.x < 0.1f);
 		}
+
+		s.charahenkou = true;
+		Host.Frame();
+		zoom.transform.position = new Vector3(0, 0, 0);
+		h.chara_m.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 50);
+		Host.Run(0.5f);
+		Assert.True(zoom.transform.position.x > 1 && zoom.transform.position.y == 0);
 	}
 
 	[Fact]
@@ -295,6 +308,10 @@ public class StageSceneTests : SceneTest
 		bat.SendMessage("OnTriggerStay", chara);
 		Frames(2);
 		Assert.True(text.renderer.enabled);
+		Host.Run(2);
+		bat.SendMessage("OnTriggerEnter", chara);
+		Host.Run(6);
+		Assert.False(GameObject.Find("bat_col").GetComponent<BoxCollider>().enabled);
 	}
 
 	[Fact]

@@ -132,12 +132,17 @@ public class TutorialTests : SceneTest
 		Assert.True(fade.transform.position.z < 0);
 
 		Host.Reset();
-		Score(s => { s.yomei_lv = 13; s.charahenkou = false; });
+		score_total lv13 = Score(s => { s.yomei_lv = 13; s.charahenkou = false; });
 		cam = Make("cam_top");
 		h = cam.AddComponent<chara_hyouji_t>();
 		Fields(h, n => n == "chara_m" ? null : Child(cam, n, typeof(UILabel)));
 		Host.Frame();
 		Assert.Equal("15", h.ne00.GetComponent<UILabel>().text);
+
+		lv13.SerectChara = 15;
+		lv13.charahenkou = true;
+		Host.Frame();
+		Assert.True(h.yo02.activeSelf && !h.yo01.activeSelf);
 	}
 
 	[Fact]
