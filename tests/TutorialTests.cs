@@ -132,15 +132,15 @@ public class TutorialTests : SceneTest
 		Assert.True(fade.transform.position.z < 0);
 
 		Host.Reset();
-		score_total lv13 = Score(s => { s.yomei_lv = 13; s.charahenkou = false; });
+		score_total s = Score(t => { t.yomei_lv = 13; t.charahenkou = false; });
 		cam = Make("cam_top");
 		h = cam.AddComponent<chara_hyouji_t>();
 		Fields(h, n => n == "chara_m" ? null : Child(cam, n, typeof(UILabel)));
 		Host.Frame();
 		Assert.Equal("15", h.ne00.GetComponent<UILabel>().text);
 
-		lv13.SerectChara = 15;
-		lv13.charahenkou = true;
+		s.SerectChara = 15;
+		s.charahenkou = true;
 		Host.Frame();
 		Assert.True(h.yo02.activeSelf && !h.yo01.activeSelf);
 	}
