@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 11: collapsing buildings with a saved repair timer.</summary>
+/// <summary>Collapsing buildings with a saved repair timer.</summary>
 public class CollapseTests : SceneTest
 {
 	readonly score_total score;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 2, 15 and 23 to 28: sound switch, interstitial, gallery, stage select, title, ending, screenshot, ad refresh.</summary>
+/// <summary>Sound switch, interstitial, gallery, stage select, title, ending, screenshot, ad refresh.</summary>
 public class MenuTests : SceneTest
 {
 	readonly score_total score;

@@ -3,7 +3,7 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 16 to 22: the room, where points are spent to level up.</summary>
+/// <summary>The room, where points are spent to level up.</summary>
 public class RoomTests : SceneTest
 {
 	readonly score_total score;

@@ -2,7 +2,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 7 to 10 and 12 to 14: animation and facing, stage character and cameras, buildings, score texts, bats, bumpers, particles.</summary>
+/// <summary>Animation and facing, stage character and cameras, buildings, score texts, bats, bumpers, particles.</summary>
 public class StageSceneTests : SceneTest
 {
 	/// <summary>"cam_top" with chara_hyouji, its label objects and sixteen character prefabs.</summary>

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 3 to 6: flick, tap to jump, landing with camera shake, bumpers, bats and fan.</summary>
+/// <summary>Flick, tap to jump, landing with camera shake, bumpers, bats and fan.</summary>
 public class FlickAndJumpTests : SceneTest
 {
 	readonly score_total score;

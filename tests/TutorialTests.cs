@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 29 to 31: the tutorial panels, the tutorial stage's own scripts and the helpers.</summary>
+/// <summary>The tutorial panels, the tutorial stage's own scripts and the helpers.</summary>
 public class TutorialTests : SceneTest
 {
 	readonly score_total score;
