@@ -143,7 +143,7 @@ public class score_total : SingletonMonoBehaviour<score_total> {
 			sound_sw = PlayerPrefs.GetInt("sound_sw");
 			// SerectStage is loaded but never written in the first-run branch, so it reads as 0
 			// until some other code saves it.
-			SerectChara = PlayerPrefs.GetInt("SerectChara");;
+			SerectChara = PlayerPrefs.GetInt("SerectChara");
 			SerectStage = PlayerPrefs.GetInt("SerectStage");
 			r_in = PlayerPrefs.GetInt("r_in");
 		}

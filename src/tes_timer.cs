@@ -47,7 +47,7 @@ public class tes_timer : MonoBehaviour {
 		float oya_posz1 = oya.transform.position.z;
 		transform.position = new Vector3(oya_posx1-0.74f, oya_posy1+1.17f, oya_posz1-1.160001f);
 		ts1 = new TimeSpan(0, 0, 0, tim);
-		s_bill_destroy = oya.GetComponent<s_bill_destroy>() as s_bill_destroy;
+		s_bill_destroy = oya.GetComponent<s_bill_destroy>();
 		label = gameObject.GetComponent(typeof(TextMesh)) as TextMesh;
 
 		if(oya.transform.name == "s_model1"){

@@ -77,7 +77,6 @@ public class ui_col : MonoBehaviour {
 			cas_in_sc = cas_fl*r_time;
 			
 			cas_in_sc2 = (int)cas_in_sc;
-			cas_in_sc2 = cas_in_sc2;
 			
 			// Recomputed from the value saved at press time each frame, so drains do not add up
 			// across frames.
