@@ -4,13 +4,13 @@ public class main_crick_t : MonoBehaviour
 {
 	
 	
-	private main_Flick_t main_Flick;
+	private main_Flick_t main_Flick_t;
 	
 	private score_total score_t;
 	
 	void Start(){
 		
-		main_Flick = transform.GetComponent<main_Flick_t> ();
+		main_Flick_t = transform.GetComponent<main_Flick_t> ();
 		
 		score_t = GameObject.Find ("score").GetComponent<score_total>();
 
@@ -22,14 +22,14 @@ public class main_crick_t : MonoBehaviour
 
 		// Presses are ignored until the tutorial sets tuto_c to 1.
 		if(score_t.tuto_c == 1){
-		main_Flick.ClickOn ();
+		main_Flick_t.ClickOn ();
 		}
 	}
 	void OnMouseUp(){
 		if(score_t.tuto_c == 1){
 		// A tap jumps when the flick window has closed or the press did not move.
-		if (!main_Flick.IsFlick() || main_Flick.IsClick()){
-			main_Flick.jump ();
+		if (!main_Flick_t.IsFlick() || main_Flick_t.IsClick()){
+			main_Flick_t.jump ();
 
 		}
 
