@@ -22,16 +22,15 @@ public class tes_timer : MonoBehaviour {
 	private DateTime endDateTime;
 	private DateTime oldDateTime;
 	private TextMesh label;
-	private TimeSpan ts;
-	private TimeSpan ts4 = new TimeSpan (0, 0, 0, 0);
+	private TimeSpan timeLeft;
 	/// <summary>
 	/// Repair time in seconds (5 minutes).
 	/// </summary>
 	private int tim = 300;//s
 
-	private TimeSpan ts3;
-	private TimeSpan ts2;
-	private TimeSpan ts1;
+	private TimeSpan remainingTime;
+	private TimeSpan elapsedTime;
+	private TimeSpan repairTime;
 	private int sc_point;
 	private string datetimeString;
 	public GameObject oya;
@@ -46,7 +45,7 @@ public class tes_timer : MonoBehaviour {
 		float oya_posy1 = oya.transform.position.y;
 		float oya_posz1 = oya.transform.position.z;
 		transform.position = new Vector3(oya_posx1-0.74f, oya_posy1+1.17f, oya_posz1-1.160001f);
-		ts1 = new TimeSpan(0, 0, 0, tim);
+		repairTime = new TimeSpan(0, 0, 0, tim);
 		s_bill_destroy = oya.GetComponent<s_bill_destroy>();
 		label = gameObject.GetComponent(typeof(TextMesh)) as TextMesh;
 
@@ -59,14 +58,14 @@ public class tes_timer : MonoBehaviour {
 				t_timer_on1 = 1;
 				PlayerPrefs.SetInt("t_timer_on1", t_timer_on1);
 				PlayerPrefs.SetString("startDateTime1", startDateTime1.Ticks.ToString());
-				endDateTime = startDateTime1 + ts1;
+				endDateTime = startDateTime1 + repairTime;
 			}else if(t_timer_on1 == 1){
 				t_timer_on1 = 2;
 				datetimeString = PlayerPrefs.GetString("startDateTime1");
 				oldDateTime = new DateTime(long.Parse(datetimeString));
-				ts2 = startDateTime1 - oldDateTime;
-				ts3 = ts1 - ts2;
-				endDateTime = startDateTime1 + ts3;
+				elapsedTime = startDateTime1 - oldDateTime;
+				remainingTime = repairTime - elapsedTime;
+				endDateTime = startDateTime1 + remainingTime;
 			}
 		}else if(oya.transform.name == "s_model2"){
 			t_timer_on2 = PlayerPrefs.GetInt("t_timer_on2");
@@ -75,14 +74,14 @@ public class tes_timer : MonoBehaviour {
 			t_timer_on2 = 1;
 			PlayerPrefs.SetInt("t_timer_on2", t_timer_on2);
 			PlayerPrefs.SetString("startDateTime2", startDateTime2.Ticks.ToString());
-			endDateTime = startDateTime2 + ts1;
+			endDateTime = startDateTime2 + repairTime;
 			}else if(t_timer_on2 == 1){
 			t_timer_on2 = 2;
 			datetimeString = PlayerPrefs.GetString("startDateTime2");
 			oldDateTime = new DateTime(long.Parse(datetimeString));
-			ts2 = startDateTime2 - oldDateTime;
-			ts3 = ts1 - ts2;
-			endDateTime = startDateTime2 + ts3;
+			elapsedTime = startDateTime2 - oldDateTime;
+			remainingTime = repairTime - elapsedTime;
+			endDateTime = startDateTime2 + remainingTime;
 			}
 		}else if(oya.transform.name == "s_model3"){
 			t_timer_on3 = PlayerPrefs.GetInt("t_timer_on3");
@@ -91,14 +90,14 @@ public class tes_timer : MonoBehaviour {
 			t_timer_on3 = 1;
 			PlayerPrefs.SetInt("t_timer_on3", t_timer_on3);
 			PlayerPrefs.SetString("startDateTime3", startDateTime3.Ticks.ToString());
-			endDateTime = startDateTime3 + ts1;
+			endDateTime = startDateTime3 + repairTime;
 			}else if(t_timer_on3 == 1){
 			t_timer_on3 = 2;
 			datetimeString = PlayerPrefs.GetString("startDateTime3");
 			oldDateTime = new DateTime(long.Parse(datetimeString));
-			ts2 = startDateTime3 - oldDateTime;
-			ts3 = ts1 - ts2;
-			endDateTime = startDateTime3 + ts3;
+			elapsedTime = startDateTime3 - oldDateTime;
+			remainingTime = repairTime - elapsedTime;
+			endDateTime = startDateTime3 + remainingTime;
 			}
 		}else if(oya.transform.name == "s_model4"){
 			t_timer_on4 = PlayerPrefs.GetInt("t_timer_on4");
@@ -107,14 +106,14 @@ public class tes_timer : MonoBehaviour {
 			t_timer_on4 = 1;
 			PlayerPrefs.SetInt("t_timer_on4", t_timer_on4);
 			PlayerPrefs.SetString("startDateTime4", startDateTime4.Ticks.ToString());
-			endDateTime = startDateTime4 + ts1;
+			endDateTime = startDateTime4 + repairTime;
 			}else if(t_timer_on4 == 1){
 			t_timer_on4 = 2;
 			datetimeString = PlayerPrefs.GetString("startDateTime4");
 			oldDateTime = new DateTime(long.Parse(datetimeString));
-			ts2 = startDateTime4 - oldDateTime;
-			ts3 = ts1 - ts2;
-			endDateTime = startDateTime4 + ts3;
+			elapsedTime = startDateTime4 - oldDateTime;
+			remainingTime = repairTime - elapsedTime;
+			endDateTime = startDateTime4 + remainingTime;
 			}
 		}else if(oya.transform.name == "s_model5"){
 			t_timer_on5 = PlayerPrefs.GetInt("t_timer_on5");
@@ -123,14 +122,14 @@ public class tes_timer : MonoBehaviour {
 			t_timer_on5 = 1;
 			PlayerPrefs.SetInt("t_timer_on5", t_timer_on5);
 			PlayerPrefs.SetString("startDateTime5", startDateTime5.Ticks.ToString());
-			endDateTime = startDateTime5 + ts1;
+			endDateTime = startDateTime5 + repairTime;
 			}else if(t_timer_on5 == 1){
 			t_timer_on5 = 2;
 			datetimeString = PlayerPrefs.GetString("startDateTime5");
 			oldDateTime = new DateTime(long.Parse(datetimeString));
-			ts2 = startDateTime5 - oldDateTime;
-			ts3 = ts1 - ts2;
-			endDateTime = startDateTime5 + ts3;
+			elapsedTime = startDateTime5 - oldDateTime;
+			remainingTime = repairTime - elapsedTime;
+			endDateTime = startDateTime5 + remainingTime;
 			}
 		}else if(oya.transform.name == "s_model6"){
 			t_timer_on6 = PlayerPrefs.GetInt("t_timer_on6");
@@ -139,25 +138,25 @@ public class tes_timer : MonoBehaviour {
 			t_timer_on6 = 1;
 			PlayerPrefs.SetInt("t_timer_on6", t_timer_on6);
 			PlayerPrefs.SetString("startDateTime6", startDateTime6.Ticks.ToString());
-			endDateTime = startDateTime6 + ts1;
+			endDateTime = startDateTime6 + repairTime;
 			}else if(t_timer_on6 == 1){
 			t_timer_on6 = 2;
 			datetimeString = PlayerPrefs.GetString("startDateTime6");
 			oldDateTime = new DateTime(long.Parse(datetimeString));
-			ts2 = startDateTime6 - oldDateTime;
-			ts3 = ts1 - ts2;
-			endDateTime = startDateTime6 + ts3;
+			elapsedTime = startDateTime6 - oldDateTime;
+			remainingTime = repairTime - elapsedTime;
+			endDateTime = startDateTime6 + remainingTime;
 			}
 		}
 	}
 
 	// Update is called once per frame
 	void Update () {
-		ts = endDateTime - DateTime.Now;
+		timeLeft = endDateTime - DateTime.Now;
 		// Once the countdown is over, the display is clamped to 0:00 and the state is reset so the
 		// next collapse starts fresh.
-		if(ts < ts4){
-			ts = ts4;
+		if(timeLeft < TimeSpan.Zero){
+			timeLeft = TimeSpan.Zero;
 			if(oya.transform.name == "s_model1"){
 				t_timer_on1 = 0;
 				PlayerPrefs.SetInt("t_timer_on1", t_timer_on1);
@@ -187,6 +186,6 @@ public class tes_timer : MonoBehaviour {
 			}
 		}
 		// Only minutes and seconds are shown. With at most 300 s, hours never appear.
-		label.text = string.Format("{0}:{1:D2}", ts.Minutes, ts.Seconds);
+		label.text = string.Format("{0}:{1:D2}", timeLeft.Minutes, timeLeft.Seconds);
 	}
 }
