@@ -40,29 +40,29 @@ public class bill_destroy : MonoBehaviour
     void OnTriggerEnter(Collider other)
     {
         int effranpuku;
-        float f1, f2, f3;
+        float b_x, b_y, b_z;
 
         // The int Random.Range leaves out its max, so values run 1 to 9; 1 to 3 gives the ss
         // effect, a one-in-three chance.
         effranpuku = UnityEngine.Random.Range(1, 10);
-        f1 = gameObject.transform.position.x;
-        f2 = gameObject.transform.position.y;
-        f3 = gameObject.transform.position.z;
+        b_x = gameObject.transform.position.x;
+        b_y = gameObject.transform.position.y;
+        b_z = gameObject.transform.position.z;
 
         if (effranpuku > 0 && effranpuku < 4)
         {
             c_eff_ss = (GameObject)Instantiate(this.c_eff_obj_ss);
-            c_eff_ss.transform.position = new Vector3(f1, f2, f3);
+            c_eff_ss.transform.position = new Vector3(b_x, b_y, b_z);
         }
         else if (effranpuku > 3 && effranpuku < 11)
         {
             c_eff_sss = (GameObject)Instantiate(this.c_eff_obj_sss);
-            c_eff_sss.transform.position = new Vector3(f1, f2, f3);
+            c_eff_sss.transform.position = new Vector3(b_x, b_y, b_z);
         }
         else if (effranpuku > 9 && effranpuku < 11)
         {
             c_eff_ssss = (GameObject)Instantiate(this.c_eff_obj_ssss);
-            c_eff_ssss.transform.position = new Vector3(f1, f2, f3);
+            c_eff_ssss.transform.position = new Vector3(b_x, b_y, b_z);
         }
 
         audioSource.clip = audioClip;
@@ -84,15 +84,15 @@ public class bill_destroy : MonoBehaviour
 
     public void ripare()
     {
-        float f1, f2, f3;
-        f1 = gameObject.transform.position.x;
-        f2 = gameObject.transform.position.y;
-        f3 = gameObject.transform.position.z;
+        float b_x, b_y, b_z;
+        b_x = gameObject.transform.position.x;
+        b_y = gameObject.transform.position.y;
+        b_z = gameObject.transform.position.z;
 
         gameObject.renderer.enabled = true;
         gameObject.collider.enabled = true;
         c_eff_kaihuku = (GameObject)Instantiate(this.c_eff_obj_kaihuku);
-        c_eff_kaihuku.transform.position = new Vector3(f1, f2, f3);
+        c_eff_kaihuku.transform.position = new Vector3(b_x, b_y, b_z);
 
         // IndexOf == 0 is a prefix test, so a suffix like "(Clone)" still matches. Only these
         // prefixes play b_repa; the rest reappear without animation.

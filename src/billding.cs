@@ -32,7 +32,7 @@ public class billding : MonoBehaviour
     /// <summary>
     /// This holds only the latest clone and is overwritten on every match.
     /// </summary>
-    GameObject bb000;
+    GameObject bill_m;
     public GameObject reflec;
 
     // Use this for initialization
@@ -42,137 +42,137 @@ public class billding : MonoBehaviour
         // placeholders stay in place.
         foreach (Transform a in transform)
         {
-            float f1, f2, f3;
-            float f4, f5, f6;
+            float b_x, b_y, b_z;
+            float ang_x, ang_y, ang_z;
             // The position is read in world space.
-            f1 = a.transform.position.x;
-            f2 = a.transform.position.y;
-            f3 = a.transform.position.z;
+            b_x = a.transform.position.x;
+            b_y = a.transform.position.y;
+            b_z = a.transform.position.z;
 
             // The local angles go onto an unparented clone, where they act as world rotation, so
             // they match the placeholder only while this object itself is unrotated.
-            f4 = a.transform.localEulerAngles.x;
-            f5 = a.transform.localEulerAngles.y;
-            f6 = a.transform.localEulerAngles.z;
+            ang_x = a.transform.localEulerAngles.x;
+            ang_y = a.transform.localEulerAngles.y;
+            ang_z = a.transform.localEulerAngles.z;
 
             // Prefixes are tested in order and the first match wins. None of these prefixes begins
             // another, so order doesn't change the result. Children matching no prefix get
             // nothing.
             if (a.name.IndexOf("a_model") == 0)
             {
-                bb000 = (GameObject)Instantiate(this.a_model);
-                bb000.transform.position = new Vector3(f1, f2, f3);
-                bb000.transform.localEulerAngles = new Vector3(f4, f5, f6);
+                bill_m = (GameObject)Instantiate(this.a_model);
+                bill_m.transform.position = new Vector3(b_x, b_y, b_z);
+                bill_m.transform.localEulerAngles = new Vector3(ang_x, ang_y, ang_z);
             }
             else if (a.name.IndexOf("b_model") == 0)
             {
-                bb000 = (GameObject)Instantiate(this.b_model);
-                bb000.transform.position = new Vector3(f1, f2, f3);
-                bb000.transform.localEulerAngles = new Vector3(f4, f5, f6);
+                bill_m = (GameObject)Instantiate(this.b_model);
+                bill_m.transform.position = new Vector3(b_x, b_y, b_z);
+                bill_m.transform.localEulerAngles = new Vector3(ang_x, ang_y, ang_z);
             }
             else if (a.name.IndexOf("c_model") == 0)
             {
-                bb000 = (GameObject)Instantiate(this.c_model);
-                bb000.transform.position = new Vector3(f1, f2, f3);
-                bb000.transform.localEulerAngles = new Vector3(f4, f5, f6);
+                bill_m = (GameObject)Instantiate(this.c_model);
+                bill_m.transform.position = new Vector3(b_x, b_y, b_z);
+                bill_m.transform.localEulerAngles = new Vector3(ang_x, ang_y, ang_z);
             }
             else if (a.name.IndexOf("d_model") == 0)
             {
-                bb000 = (GameObject)Instantiate(this.d_model);
-                bb000.transform.position = new Vector3(f1, f2, f3);
-                bb000.transform.localEulerAngles = new Vector3(f4, f5, f6);
+                bill_m = (GameObject)Instantiate(this.d_model);
+                bill_m.transform.position = new Vector3(b_x, b_y, b_z);
+                bill_m.transform.localEulerAngles = new Vector3(ang_x, ang_y, ang_z);
             }
             else if (a.name.IndexOf("e_model") == 0)
             {
-                bb000 = (GameObject)Instantiate(this.e_model);
-                bb000.transform.position = new Vector3(f1, f2, f3);
-                bb000.transform.localEulerAngles = new Vector3(f4, f5, f6);
+                bill_m = (GameObject)Instantiate(this.e_model);
+                bill_m.transform.position = new Vector3(b_x, b_y, b_z);
+                bill_m.transform.localEulerAngles = new Vector3(ang_x, ang_y, ang_z);
             }
             else if (a.name.IndexOf("f_model") == 0)
             {
-                bb000 = (GameObject)Instantiate(this.f_model);
-                bb000.transform.position = new Vector3(f1, f2, f3);
-                bb000.transform.localEulerAngles = new Vector3(f4, f5, f6);
+                bill_m = (GameObject)Instantiate(this.f_model);
+                bill_m.transform.position = new Vector3(b_x, b_y, b_z);
+                bill_m.transform.localEulerAngles = new Vector3(ang_x, ang_y, ang_z);
             }
             else if (a.name.IndexOf("g_model") == 0)
             {
-                bb000 = (GameObject)Instantiate(this.g_model);
-                bb000.transform.position = new Vector3(f1, f2, f3);
-                bb000.transform.localEulerAngles = new Vector3(f4, f5, f6);
+                bill_m = (GameObject)Instantiate(this.g_model);
+                bill_m.transform.position = new Vector3(b_x, b_y, b_z);
+                bill_m.transform.localEulerAngles = new Vector3(ang_x, ang_y, ang_z);
             }
             else if (a.name.IndexOf("h_model") == 0)
             {
-                bb000 = (GameObject)Instantiate(this.h_model);
-                bb000.transform.position = new Vector3(f1, f2, f3);
-                bb000.transform.localEulerAngles = new Vector3(f4, f5, f6);
+                bill_m = (GameObject)Instantiate(this.h_model);
+                bill_m.transform.position = new Vector3(b_x, b_y, b_z);
+                bill_m.transform.localEulerAngles = new Vector3(ang_x, ang_y, ang_z);
             }
             else if (a.name.IndexOf("i_model") == 0)
             {
-                bb000 = (GameObject)Instantiate(this.i_model);
-                bb000.transform.position = new Vector3(f1, f2, f3);
-                bb000.transform.localEulerAngles = new Vector3(f4, f5, f6);
+                bill_m = (GameObject)Instantiate(this.i_model);
+                bill_m.transform.position = new Vector3(b_x, b_y, b_z);
+                bill_m.transform.localEulerAngles = new Vector3(ang_x, ang_y, ang_z);
             }
             else if (a.name.IndexOf("j_model") == 0)
             {
-                bb000 = (GameObject)Instantiate(this.j_model);
-                bb000.transform.position = new Vector3(f1, f2, f3);
-                bb000.transform.localEulerAngles = new Vector3(f4, f5, f6);
+                bill_m = (GameObject)Instantiate(this.j_model);
+                bill_m.transform.position = new Vector3(b_x, b_y, b_z);
+                bill_m.transform.localEulerAngles = new Vector3(ang_x, ang_y, ang_z);
             }
             else if (a.name.IndexOf("k_model") == 0)
             {
-                bb000 = (GameObject)Instantiate(this.k_model);
-                bb000.transform.position = new Vector3(f1, f2, f3);
-                bb000.transform.localEulerAngles = new Vector3(f4, f5, f6);
+                bill_m = (GameObject)Instantiate(this.k_model);
+                bill_m.transform.position = new Vector3(b_x, b_y, b_z);
+                bill_m.transform.localEulerAngles = new Vector3(ang_x, ang_y, ang_z);
             }
             else if (a.name.IndexOf("l_model") == 0)
             {
-                bb000 = (GameObject)Instantiate(this.l_model);
-                bb000.transform.position = new Vector3(f1, f2, f3);
-                bb000.transform.localEulerAngles = new Vector3(f4, f5, f6);
+                bill_m = (GameObject)Instantiate(this.l_model);
+                bill_m.transform.position = new Vector3(b_x, b_y, b_z);
+                bill_m.transform.localEulerAngles = new Vector3(ang_x, ang_y, ang_z);
             }
             else if (a.name.IndexOf("m_model") == 0)
             {
-                bb000 = (GameObject)Instantiate(this.m_model);
-                bb000.transform.position = new Vector3(f1, f2, f3);
-                bb000.transform.localEulerAngles = new Vector3(f4, f5, f6);
+                bill_m = (GameObject)Instantiate(this.m_model);
+                bill_m.transform.position = new Vector3(b_x, b_y, b_z);
+                bill_m.transform.localEulerAngles = new Vector3(ang_x, ang_y, ang_z);
             }
             else if (a.name.IndexOf("n_model") == 0)
             {
-                bb000 = (GameObject)Instantiate(this.n_model);
-                bb000.transform.position = new Vector3(f1, f2, f3);
-                bb000.transform.localEulerAngles = new Vector3(f4, f5, f6);
+                bill_m = (GameObject)Instantiate(this.n_model);
+                bill_m.transform.position = new Vector3(b_x, b_y, b_z);
+                bill_m.transform.localEulerAngles = new Vector3(ang_x, ang_y, ang_z);
             }
             else if (a.name.IndexOf("o_model") == 0)
             {
-                bb000 = (GameObject)Instantiate(this.o_model);
-                bb000.transform.position = new Vector3(f1, f2, f3);
-                bb000.transform.localEulerAngles = new Vector3(f4, f5, f6);
+                bill_m = (GameObject)Instantiate(this.o_model);
+                bill_m.transform.position = new Vector3(b_x, b_y, b_z);
+                bill_m.transform.localEulerAngles = new Vector3(ang_x, ang_y, ang_z);
             }
             else if (a.name.IndexOf("p_model") == 0)
             {
-                bb000 = (GameObject)Instantiate(this.p_model);
-                bb000.transform.position = new Vector3(f1, f2, f3);
-                bb000.transform.localEulerAngles = new Vector3(f4, f5, f6);
+                bill_m = (GameObject)Instantiate(this.p_model);
+                bill_m.transform.position = new Vector3(b_x, b_y, b_z);
+                bill_m.transform.localEulerAngles = new Vector3(ang_x, ang_y, ang_z);
             }
             else if (a.name.IndexOf("s_model") == 0)
             {
-                bb000 = (GameObject)Instantiate(this.s_model);
-                bb000.transform.position = new Vector3(f1, f2, f3);
-                bb000.transform.localEulerAngles = new Vector3(f4, f5, f6);
+                bill_m = (GameObject)Instantiate(this.s_model);
+                bill_m.transform.position = new Vector3(b_x, b_y, b_z);
+                bill_m.transform.localEulerAngles = new Vector3(ang_x, ang_y, ang_z);
             }
             else if (a.name.IndexOf("t_model") == 0)
             {
-                bb000 = (GameObject)Instantiate(this.t_model);
-                bb000.transform.position = new Vector3(f1, f2, f3);
-                bb000.transform.localEulerAngles = new Vector3(f4, f5, f6);
-                bb000.transform.localEulerAngles = new Vector3(f4, f5, f6);
+                bill_m = (GameObject)Instantiate(this.t_model);
+                bill_m.transform.position = new Vector3(b_x, b_y, b_z);
+                bill_m.transform.localEulerAngles = new Vector3(ang_x, ang_y, ang_z);
+                bill_m.transform.localEulerAngles = new Vector3(ang_x, ang_y, ang_z);
             }
             else if (a.name.IndexOf("reflec") == 0)
             {
                 // Reflec placeholders are handled the same way as the building models.
-                bb000 = (GameObject)Instantiate(this.reflec);
-                bb000.transform.position = new Vector3(f1, f2, f3);
-                bb000.transform.localEulerAngles = new Vector3(f4, f5, f6);
+                bill_m = (GameObject)Instantiate(this.reflec);
+                bill_m.transform.position = new Vector3(b_x, b_y, b_z);
+                bill_m.transform.localEulerAngles = new Vector3(ang_x, ang_y, ang_z);
             }
 
         }
