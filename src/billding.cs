@@ -165,7 +165,6 @@ public class billding : MonoBehaviour
                 bill_m = (GameObject)Instantiate(this.t_model);
                 bill_m.transform.position = new Vector3(b_x, b_y, b_z);
                 bill_m.transform.localEulerAngles = new Vector3(ang_x, ang_y, ang_z);
-                bill_m.transform.localEulerAngles = new Vector3(ang_x, ang_y, ang_z);
             }
             else if (a.name.IndexOf("reflec") == 0)
             {
