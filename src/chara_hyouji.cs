@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Home-screen display: builds the picked model and life label on Start, then rebuilds and saves
+/// Stage display: builds the picked model and life label on Start, then rebuilds and saves
 /// whenever score_total.charahenkou is raised.
 /// </summary>
 public class chara_hyouji : MonoBehaviour
